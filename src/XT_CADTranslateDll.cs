@@ -52,37 +52,35 @@ public static class XT_CADTranslateDll
 
     public static tXT_CADTranslateDll_Drawing CombHeadTrail(ref tXT_CADTranslateDll_Drawing pDrawing, double fCombDistance)
     {
-        // Each curve becomes three ints (pen, point count, address of its pinned points), the same
-        // 12-byte layout that FromIntPtr reads back. For 4 curves that is 12 ints.
-        int[] _Commands_Copy = new int[pDrawing.nCount * 3];
+        // Each curve becomes a C record (int pen, int point count, address of its pinned points),
+        // the same 8 + IntPtr.Size byte layout that FromIntPtr reads back.
+        int nCurveSize = 8 + IntPtr.Size;
+        byte[] _Commands_Copy = new byte[pDrawing.nCount * nCurveSize];
         GCHandle[] _tempHandles = new GCHandle[pDrawing.nCount];
         GCHandle _DrawingHandle = new GCHandle();
 
         try
         {
+            _DrawingHandle = GCHandle.Alloc(_Commands_Copy, GCHandleType.Pinned);
+            IntPtr pProgress = Marshal.UnsafeAddrOfPinnedArrayElement(_Commands_Copy, 0);
             for (int i = 0; i < pDrawing.nCount; i++)
             {
-                _Commands_Copy[i * 3] = pDrawing.pgCurve[i].iPen;
-                _Commands_Copy[i * 3 + 1] = pDrawing.pgCurve[i].nCount;
+                Marshal.WriteInt32(pProgress, i * nCurveSize, pDrawing.pgCurve[i].iPen);
+                Marshal.WriteInt32(pProgress, i * nCurveSize + 4, pDrawing.pgCurve[i].nCount);
 
                 // The point arrays stay pinned until the finally block, so the native call sees
                 // fixed addresses. Unpinning earlier would let the collector move them under the
                 // pointers stored in _Commands_Copy.
                 _tempHandles[i] = GCHandle.Alloc(pDrawing.pgCurve[i].pgfPos, GCHandleType.Pinned);
-                _Commands_Copy[i * 3 + 2] = Marshal.UnsafeAddrOfPinnedArrayElement(pDrawing.pgCurve[i].pgfPos, 0).ToInt32();
+                Marshal.WriteIntPtr(pProgress, i * nCurveSize + 8, Marshal.UnsafeAddrOfPinnedArrayElement(pDrawing.pgCurve[i].pgfPos, 0));
             }
 
-            _DrawingHandle = GCHandle.Alloc(_Commands_Copy, GCHandleType.Pinned);
-            IntPtr pProgress = Marshal.UnsafeAddrOfPinnedArrayElement(_Commands_Copy, 0);
-
-            // This is the 8-byte drawing header: curve count, then the address of the pinned
-            // command table.
-            int[] byteArray = new int[2];
-            byteArray[0] = pDrawing.nCount;
-            byteArray[1] = pProgress.ToInt32();
+            // This is the drawing header: curve count, then at offset IntPtr.Size the address of
+            // the pinned command table.
             // This HGlobal block is never passed to FreeHGlobal here.
-            var pDataEntity = Marshal.AllocHGlobal(8);
-            Marshal.Copy(byteArray, 0, pDataEntity, 2);
+            var pDataEntity = Marshal.AllocHGlobal(IntPtr.Size * 2);
+            Marshal.WriteInt32(pDataEntity, pDrawing.nCount);
+            Marshal.WriteIntPtr(pDataEntity, IntPtr.Size, pProgress);
 
             // The result is copied into managed arrays before the finally block unpins the inputs.
             // Any pointers it holds point into native memory.
@@ -181,7 +179,7 @@ public static class XT_CADTranslateDll
     /// </summary>
     public static tXT_CADTranslateDll_Drawing Pretreat(ref tXT_CADTranslateDll_Curve pInput_Curce, double fMax_Error, int bSmooth, ref tXT_CADTranslateDll_Drawing pOutput_Vector)
     {
-        int[] _Commands_Copy = new int[3];
+        int[] _Commands_Copy = new int[2];
         GCHandle _ProcessHandle = new GCHandle();
 
         try
@@ -190,11 +188,11 @@ public static class XT_CADTranslateDll
             _Commands_Copy[1] = pInput_Curce.nCount;
 
             _ProcessHandle = GCHandle.Alloc(pInput_Curce.pgfPos, GCHandleType.Pinned);
-            _Commands_Copy[2] = Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0).ToInt32();
 
-            // 12 bytes holds the three ints of one curve record.
-            var pDataEntity = Marshal.AllocHGlobal(12);
-            Marshal.Copy(_Commands_Copy, 0, pDataEntity, 3);
+            // One curve record: two ints, then the address of the points.
+            var pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
+            Marshal.Copy(_Commands_Copy, 0, pDataEntity, 2);
+            Marshal.WriteIntPtr(pDataEntity, 8, Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0));
 
             // The native side fills this out-pointer; if it stays zero, pOutput_Vector becomes an
             // empty drawing.
@@ -223,7 +221,7 @@ public static class XT_CADTranslateDll
     /// </summary>
     public static tXT_CADTranslateDll_Curve ChangeDir(ref tXT_CADTranslateDll_Curve pInput_Curce, int iMode)
     {
-        int[] _Commands_Copy = new int[3];
+        int[] _Commands_Copy = new int[2];
         GCHandle _ProcessHandle = new GCHandle();
 
         try
@@ -232,10 +230,10 @@ public static class XT_CADTranslateDll
             _Commands_Copy[1] = pInput_Curce.nCount;
 
             _ProcessHandle = GCHandle.Alloc(pInput_Curce.pgfPos, GCHandleType.Pinned);
-            _Commands_Copy[2] = Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0).ToInt32();
 
-            var pDataEntity = Marshal.AllocHGlobal(12);
-            Marshal.Copy(_Commands_Copy, 0, pDataEntity, 3);
+            var pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
+            Marshal.Copy(_Commands_Copy, 0, pDataEntity, 2);
+            Marshal.WriteIntPtr(pDataEntity, 8, Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0));
 
             IntPtr pResult = _ChangeDir(pDataEntity, iMode);
             tXT_CADTranslateDll_Curve _Results = tXT_CADTranslateDll_Curve.FromIntPtr(pResult);
@@ -272,15 +270,13 @@ public static class XT_CADTranslateDll
                 return myStruct;
             }
 
-            var intsA = new int[3];
-            Marshal.Copy(p, intsA, 0, 3);
+            var intsA = new int[2];
+            Marshal.Copy(p, intsA, 0, 2);
             myStruct.iPen = intsA[0]; // 内存对齐方式设定，自动填充0方式对齐，和C++默认一样
             myStruct.nCount = intsA[1];
 
-            // The point pointer is stored as a 32-bit int, so this layout only holds in a 32-bit
-            // process. A 64-bit process would truncate addresses here and in every ToInt32 call
-            // below.
-            IntPtr ptrB = new IntPtr(intsA[2]);
+            // The point pointer follows the two ints and is IntPtr.Size wide.
+            IntPtr ptrB = Marshal.ReadIntPtr(p, 8);
             // Each point is an X,Y pair of doubles, so 5 points give 10 doubles. A zero count
             // yields an empty array.
             myStruct.pgfPos = new double[myStruct.nCount * 2];
@@ -313,9 +309,9 @@ public static class XT_CADTranslateDll
             myStruct.pgCurve = new tXT_CADTranslateDll_Curve[myStruct.nCount];
             for (int i = 0; i < myStruct.nCount; i++)
             {
-                // Native curve records sit back to back, 12 bytes each (pen, count, 32-bit
-                // pointer). With a base of 1000, curve 2 is read at 1000 + 2*12 = 1024.
-                myStruct.pgCurve[i] = tXT_CADTranslateDll_Curve.FromIntPtr(new IntPtr(intsA[1] + i * 12));
+                // Native curve records sit back to back, 8 + IntPtr.Size bytes each (pen, count,
+                // pointer); the table's address is at offset IntPtr.Size of the header.
+                myStruct.pgCurve[i] = tXT_CADTranslateDll_Curve.FromIntPtr(Marshal.ReadIntPtr(p, IntPtr.Size) + i * (8 + IntPtr.Size));
             }
             return myStruct;
         }
