@@ -200,7 +200,7 @@ drawing *XT_CADTranslateDll_Pretreat(const curve *pInput, double fMax_Error, int
     int nSegments = c->nCount > 1 ? c->nCount - 1 : 0;
     *pOutput_Vector = new_drawing(nSegments);
     for (int i = 0; i < nSegments; i++)
-        copy_points(&(*pOutput_Vector)->pgCurve[i], c->iPen, r->pgCurve[0].pgfPos, i, 2, 1);
+        copy_points(&(*pOutput_Vector)->pgCurve[i], c->iPen, c->pgfPos, i, 2, 1);
     return r;
 }
 
