@@ -58,6 +58,7 @@ public static class XT_CADTranslateDll
         byte[] _Commands_Copy = new byte[pDrawing.nCount * nCurveSize];
         GCHandle[] _tempHandles = new GCHandle[pDrawing.nCount];
         GCHandle _DrawingHandle = new GCHandle();
+        IntPtr pDataEntity = IntPtr.Zero;
 
         try
         {
@@ -77,8 +78,8 @@ public static class XT_CADTranslateDll
 
             // This is the drawing header: curve count, then at offset IntPtr.Size the address of
             // the pinned command table.
-            // This HGlobal block is never passed to FreeHGlobal here.
-            var pDataEntity = Marshal.AllocHGlobal(IntPtr.Size * 2);
+            // This HGlobal block is freed in the finally block, after the result has been copied.
+            pDataEntity = Marshal.AllocHGlobal(IntPtr.Size * 2);
             Marshal.WriteInt32(pDataEntity, pDrawing.nCount);
             Marshal.WriteIntPtr(pDataEntity, IntPtr.Size, pProgress);
 
@@ -103,6 +104,9 @@ public static class XT_CADTranslateDll
 
             if (_DrawingHandle.IsAllocated)
                 _DrawingHandle.Free();
+
+            if (pDataEntity != IntPtr.Zero)
+                Marshal.FreeHGlobal(pDataEntity);
         }
     }
 
@@ -181,6 +185,7 @@ public static class XT_CADTranslateDll
     {
         int[] _Commands_Copy = new int[2];
         GCHandle _ProcessHandle = new GCHandle();
+        IntPtr pDataEntity = IntPtr.Zero;
 
         try
         {
@@ -190,7 +195,7 @@ public static class XT_CADTranslateDll
             _ProcessHandle = GCHandle.Alloc(pInput_Curce.pgfPos, GCHandleType.Pinned);
 
             // One curve record: two ints, then the address of the points.
-            var pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
+            pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
             Marshal.Copy(_Commands_Copy, 0, pDataEntity, 2);
             Marshal.WriteIntPtr(pDataEntity, 8, Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0));
 
@@ -212,6 +217,9 @@ public static class XT_CADTranslateDll
 
             if (_ProcessHandle.IsAllocated)
                 _ProcessHandle.Free();
+
+            if (pDataEntity != IntPtr.Zero)
+                Marshal.FreeHGlobal(pDataEntity);
         }
     }
 
@@ -223,6 +231,7 @@ public static class XT_CADTranslateDll
     {
         int[] _Commands_Copy = new int[2];
         GCHandle _ProcessHandle = new GCHandle();
+        IntPtr pDataEntity = IntPtr.Zero;
 
         try
         {
@@ -231,7 +240,7 @@ public static class XT_CADTranslateDll
 
             _ProcessHandle = GCHandle.Alloc(pInput_Curce.pgfPos, GCHandleType.Pinned);
 
-            var pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
+            pDataEntity = Marshal.AllocHGlobal(8 + IntPtr.Size);
             Marshal.Copy(_Commands_Copy, 0, pDataEntity, 2);
             Marshal.WriteIntPtr(pDataEntity, 8, Marshal.UnsafeAddrOfPinnedArrayElement(pInput_Curce.pgfPos, 0));
 
@@ -248,6 +257,9 @@ public static class XT_CADTranslateDll
         {   // 最后释放掉占用的内存句柄
             if (_ProcessHandle.IsAllocated)
                 _ProcessHandle.Free();
+
+            if (pDataEntity != IntPtr.Zero)
+                Marshal.FreeHGlobal(pDataEntity);
         }
     }
 

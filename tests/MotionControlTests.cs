@@ -73,4 +73,30 @@ public class MotionControlTests
             EvviTia.OnError -= handler;
         }
     }
+
+    [Fact]
+    public void OnErrorKeepsPollingAfterASubscriberThrows()
+    {
+        int calls = 0;
+        var signal = new ManualResetEventSlim();
+        EvviTia.ErrorMsgEventHandler handler = (s, e) =>
+        {
+            if (Interlocked.Increment(ref calls) == 1)
+                throw new System.InvalidOperationException("subscriber failed");
+            signal.Set();
+        };
+        EvviTia.OnError += handler;
+        try
+        {
+            EvviTia.EnableOnErrorEvent();
+            EvviTia.SGO(3, 7, 1.0);   // axis 7 was never mapped
+            EvviTia.SGO(3, 7, 2.0);
+            Assert.True(signal.Wait(5000));
+        }
+        finally
+        {
+            EvviTia.DisableOnErrorEvent();
+            EvviTia.OnError -= handler;
+        }
+    }
 }

@@ -428,22 +428,28 @@ namespace SelraVio
             // The return code is ignored; an error counts as present only when the text is
             // non-empty. A zero code that comes with a message is still raised.
             GetError(ref iThreadID, ref nInsPointer, out string ErrorStr, ref nErrorStrLen, ref nErrorCode);
-            if (string.IsNullOrEmpty(ErrorStr) == false)
+            try
             {
-                // OnError runs on a thread-pool thread, not the caller's thread, and sender is
-                // always null. UI subscribers must marshal back to their own thread.
-                OnError?.Invoke(null, new ErrorMsgEventArgs(iThreadID, nInsPointer, ErrorStr, nErrorCode));
+                if (string.IsNullOrEmpty(ErrorStr) == false)
+                {
+                    // OnError runs on a thread-pool thread, not the caller's thread, and sender is
+                    // always null. UI subscribers must marshal back to their own thread.
+                    OnError?.Invoke(null, new ErrorMsgEventArgs(iThreadID, nInsPointer, ErrorStr, nErrorCode));
+                }
             }
-
-            // The timer is re-armed by hand only while polling is enabled. Because AutoReset is
-            // false, at most one handler runs at a time, and a slow OnError subscriber stretches
-            // the poll interval instead of overlapping calls.
-            if (_check_error_thread_started == true)
+            finally
             {
-                // If DisableOnErrorEvent runs between the flag check above and this Start, the
-                // timer restarts once more. It then finds the flag false on its next pass and
-                // stops for good.
-                _check_error_timer.Start();
+                // The timer is re-armed by hand only while polling is enabled, even when an
+                // OnError subscriber throws. Because AutoReset is false, at most one handler runs
+                // at a time, and a slow OnError subscriber stretches the poll interval instead of
+                // overlapping calls.
+                if (_check_error_thread_started == true)
+                {
+                    // If DisableOnErrorEvent runs between the flag check above and this Start, the
+                    // timer restarts once more. It then finds the flag false on its next pass and
+                    // stops for good.
+                    _check_error_timer.Start();
+                }
             }
         }
 
